@@ -48,13 +48,21 @@ namespace Tests
             lock (output) return Regex.Matches(output.ToString(), Regex.Escape(line)).Count;
         }
 
+        // Runs the program until its last expected line has printed, then checks every line.
+        static void AssertPrints(Type type, params string[] lines)
+        {
+            string output = Run(type, lines[lines.Length - 1]);
+            foreach (string line in lines)
+            {
+                Assert.Contains(line, output);
+            }
+        }
+
         [Fact]
         public void EndInvokeReturnsTheSum()
         {
-            string output = Run(typeof(Asynchronous_with_EndInvoke.EndInvoke), "Result 60");
-            Assert.Contains("BeginInvoke Operation Started...", output);
-            Assert.Contains("EndInvoke Operation Finished...", output);
-            Assert.Contains("Result 60", output);
+            AssertPrints(typeof(Asynchronous_with_EndInvoke.EndInvoke),
+                "BeginInvoke Operation Started...", "EndInvoke Operation Finished...", "Result 60");
         }
 
         [Fact]
@@ -67,19 +75,15 @@ namespace Tests
         [Fact]
         public void CallbackPrintsTheResult()
         {
-            string output = Run(typeof(Asynchronous_With_Callback.CallBackOperation), "Result : 499505");
-            Assert.Contains("Started Executing Callback Operation...", output);
-            Assert.Contains("Still Executing", output);
-            Assert.Contains("Result : 499505", output);
+            AssertPrints(typeof(Asynchronous_With_Callback.CallBackOperation),
+                "Started Executing Callback Operation...", "Still Executing", "Result : 499505");
         }
 
         [Fact]
         public void PollingWaitsForTheResult()
         {
-            string output = Run(typeof(Asynchronous_With_Polling.Polling), "Resutl : 4960");
-            Assert.Contains("After BeginInvoke Operation...", output);
-            Assert.Contains("Asynchronous Programming", output);
-            Assert.Contains("Resutl : 4960", output);
+            AssertPrints(typeof(Asynchronous_With_Polling.Polling),
+                "After BeginInvoke Operation...", "Asynchronous Programming", "Resutl : 4960");
         }
     }
 }
